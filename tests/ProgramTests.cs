@@ -63,6 +63,18 @@ namespace DalveTix.Tests
         }
 
         [Fact]
+        public void PenModule_AModuleTypeTheProgramDoesNotKnowShowsAsUnknown()
+        {
+            Form_MainKey window = program.OpenWindow();
+            // First a software version that names no module, so that it can't stand in for one.
+            program.WritePen("firmware", "FW-9.5");
+            ProgramFixture.WaitUntil(() => program.Text(window, "label_firmwareVersionValue") == "FW-9.5");
+            program.WritePen("module", "7");
+            ProgramFixture.WaitUntil(() => program.Text(window, "label_typeValue") == "Unknown");
+            Assert.Equal(0, program.Context.moduleType);
+        }
+
+        [Fact]
         public void SetPenModuleIdBySw_TakesTheModuleFromTheSoftwareVersionText()
         {
             CustomApplicationContext context = program.Context;
@@ -98,19 +110,16 @@ namespace DalveTix.Tests
         }
 
         [Fact]
-        public void UsbArrival_IsLoggedAndFindPenCOMIsRetriedUntilThePenAnswers()
+        public void UsbChange_IsLoggedAndTheServiceIsAskedUntilThePenHasArrivedOrGone()
         {
             program.WritePen("connected", "0");
-            Form_UsbPenDetect detector = program.Detector;
-            program.OnUi(() => typeof(Form_UsbPenDetect).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(detector, new object[] { Message.Create(detector.Handle, 0x219, (IntPtr)0x8000, IntPtr.Zero) }));
-
-            Assert.Contains("USB device change: True", File.ReadAllText(program.LogFile));
-            Thread retries = ProgramFixture.Private<Thread>(detector, "findPenCOMThread");
-            Thread.Sleep(500);
-            Assert.True(retries.IsAlive);
+            Thread retries = SendDeviceChange(0x8000, "USB device change: True", "findPenCOMThread");
             program.WritePen("connected", "1");
             // Well before the 40 tries of 50 ms have run out.
+            Assert.True(retries.Join(1000));
+
+            retries = SendDeviceChange(0x8004, "USB device change: False", "penPullOutThread");
+            program.WritePen("connected", "0");
             Assert.True(retries.Join(1000));
         }
 
@@ -183,6 +192,22 @@ namespace DalveTix.Tests
             Assert.True(detector.IsDisposed);
             Assert.False(notifyIcon.Visible);
             Assert.True(program.ProgramThread.Join(5000));
+        }
+
+        /// <summary>
+        /// Sends WM_DEVICECHANGE to the detection window as Windows does, and answers the thread that
+        /// retries the pen service, still retrying after half a second.
+        /// </summary>
+        private Thread SendDeviceChange(int change, string logLine, string retryThread)
+        {
+            Form_UsbPenDetect detector = program.Detector;
+            program.OnUi(() => typeof(Form_UsbPenDetect).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(detector, new object[] { Message.Create(detector.Handle, 0x219, (IntPtr)change, IntPtr.Zero) }));
+            Assert.Contains(logLine, File.ReadAllText(program.LogFile));
+            Thread retries = ProgramFixture.Private<Thread>(detector, retryThread);
+            Thread.Sleep(500);
+            Assert.True(retries.IsAlive);
+            return retries;
         }
 
         private Form OpenDeleteDialog(Form_MainKey window)
