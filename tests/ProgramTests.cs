@@ -181,6 +181,19 @@ namespace DalveTix.Tests
             program.ClickTrayIcon();
             ProgramFixture.WaitUntil(() => program.Window != null);
             Assert.NotSame(window, program.Window);
+
+            // A window made without the context loads the pen picture on its first update too,
+            // though the open one already shows the same module.
+            program.WritePen("module", "49");
+            ProgramFixture.WaitUntil(() => program.Text(program.Window, "label_typeValue") == "CD52");
+            Assert.NotNull(program.OnUi(() =>
+            {
+                using (Form_MainKey another = new Form_MainKey())
+                {
+                    another.UpdateByContext(program.Context);
+                    return program.Control<PictureBox>(another, "pictureBox_penPicture").Image;
+                }
+            }));
         }
 
         [Fact]

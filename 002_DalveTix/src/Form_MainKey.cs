@@ -16,13 +16,14 @@ namespace DalveTix
     {
         #region 变量
         /// <summary>
-        /// These fields are static, so the masking flag, the selected option and lastModuleType are
-        /// shared by every instance of this window. They keep their values after the window closes.
+        /// These fields are static, so the masking flag and the selected option are shared by every
+        /// instance of this window. They keep their values after the window closes. lastModuleType
+        /// is each window's own, so a new window loads its pen picture.
         /// </summary>
         private static bool isShowMaskingLayer = false;
         private int X_OFFSET = 8;
         private int OPAQUE_OPACITY = 204;//80%, 255 = 100% opaque, 0 = 100% transparent
-        private static int lastModuleType;
+        private int lastModuleType;
         private static Boolean pictureBox_currentEraserSwitchSelected = false;
         private static Boolean pictureBox_currentLastSwitchSelected = false;
         private static Boolean pictureBox_displayPanelSelected = false;
@@ -104,8 +105,8 @@ namespace DalveTix
 
             SetInformationLabelCenter();
 
-            label_batteryVolume.Location = new Point(pictureBox_batteryPicture.Location.X + pictureBox_batteryPicture.Width + X_OFFSET, label_batteryVolume.Location.Y);
             pictureBox_batteryPicture.Location = new Point((this.Width - pictureBox_batteryPicture.Width - X_OFFSET - label_batteryVolume.Width) / 2, pictureBox_batteryPicture.Location.Y);
+            label_batteryVolume.Location = new Point(pictureBox_batteryPicture.Location.X + pictureBox_batteryPicture.Width + X_OFFSET, label_batteryVolume.Location.Y);
             pictureBox_penPicture.Location = new Point((this.Width - pictureBox_penPicture.Width) / 2, pictureBox_penPicture.Location.Y);
             button_deleteDevice.Location = new Point((this.Width - button_deleteDevice.Width) / 2, button_deleteDevice.Location.Y);
 

@@ -33,7 +33,7 @@ namespace DalveTix
             // Reading Handle here creates the window handle, so registration works before the form
             // is ever shown.
             RegisterNotification();
-            FormClosed += (object s, FormClosedEventArgs se) => { UnRegisterNotification(); };
+            FormClosed += (object s, FormClosedEventArgs se) => { UnRegisterNotification(); UsbDetectorLib.UsbDetector.Instance.StateChanged -= Instance_StateChanged; };
         }
 
         public void UsbPenDetectForm_Exit()
@@ -77,10 +77,12 @@ namespace DalveTix
             LogFile.Instance.WriteLog("USB device change: " + arrival.ToString());
             if (arrival)
             {
-                // Set releases a retry thread from an earlier arrival that is blocked in WaitOne.
-                // Reset must come before Start, or the new thread's first WaitOne would return
-                // true and it would exit without trying.
+                // Set stops a retry thread from an earlier arrival, and Join waits until it has
+                // seen the signal, even if it was inside FindPenCOM. Reset must come before Start,
+                // or the new thread's first WaitOne would return true and it would exit without
+                // trying.
                 findComEvent.Set();
+                if (findPenCOMThread != null) findPenCOMThread.Join();
                 findComEvent.Reset();
                 findPenCOMThread = new Thread(FindPenComThread);
                 findPenCOMThread.Start();
@@ -88,6 +90,7 @@ namespace DalveTix
             else
             {
                 pullOutEvent.Set();
+                if (penPullOutThread != null) penPullOutThread.Join();
                 pullOutEvent.Reset();
                 penPullOutThread = new Thread(PenPullOutProc);
                 penPullOutThread.Start();
