@@ -187,8 +187,4 @@ static int connected(void)
 
 int FindPenCOM(void) { return connected(); }
 
-int PenPullOut(void)
-{
-    char value[VALUE_SIZE];
-    return !read_value("connected", value) || atoi(value) == 0;
-}
+int PenPullOut(void) { return !connected(); }
