@@ -13,7 +13,7 @@ namespace DalveTix
         /// </summary>
         private static ManualResetEvent findComEvent = new ManualResetEvent(false);
         private static ManualResetEvent pullOutEvent = new ManualResetEvent(false);
-        private const int WAIT_FOR_PORT_PREPARE_INTERNAL_MS = 50;
+        private const int WAIT_FOR_PORT_PREPARE_INTERVAL_MS = 50;
         private const int PEN_DETECT_MAX_COUNT = 40;
 
         private Thread findPenCOMThread;
@@ -48,7 +48,7 @@ namespace DalveTix
             // Each pass first waits 50 ms and stops early once the event is signaled. With at most
             // 40 tries, retrying ends after about 2 seconds (40 × 50 ms) even if FindPenCOM never
             // succeeds.
-            while (!findComEvent.WaitOne(WAIT_FOR_PORT_PREPARE_INTERNAL_MS) && time < PEN_DETECT_MAX_COUNT)
+            while (!findComEvent.WaitOne(WAIT_FOR_PORT_PREPARE_INTERVAL_MS) && time < PEN_DETECT_MAX_COUNT)
             {
                 time++;
                 if (FindPenCOM())
@@ -62,7 +62,7 @@ namespace DalveTix
         private void PenPullOutProc()
         {
             int time = 0;
-            while (!pullOutEvent.WaitOne(WAIT_FOR_PORT_PREPARE_INTERNAL_MS) && time < PEN_DETECT_MAX_COUNT)
+            while (!pullOutEvent.WaitOne(WAIT_FOR_PORT_PREPARE_INTERVAL_MS) && time < PEN_DETECT_MAX_COUNT)
             {
                 time++;
                 if (PenPullOut())
