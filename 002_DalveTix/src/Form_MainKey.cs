@@ -500,7 +500,7 @@ namespace DalveTix
             XmlOperator.Instance.SetPenEleValue("KeyFunc", (int)CustomApplicationContext.PenKeyFunc.FUNC_CLOSE);
         }
 
-        private void pictureBox_close_Click(object sender, EventArgs e)
+        private void pictureBox__close_Click(object sender, EventArgs e)
         {
             if (!pictureBox_closeSelected)
             {
@@ -609,7 +609,7 @@ namespace DalveTix
             pictureBox_minimize.Image = global::DalveTix.Properties.Resources.ic_min_normal;
         }
         //关闭
-        private void pictureBox_close_Click_1(object sender, EventArgs e)
+        private void pictureBox_close_Click(object sender, EventArgs e)
         {
             pictureBox_close.Image = global::DalveTix.Properties.Resources.ic_close_pressed;
             this.Close();
@@ -915,7 +915,7 @@ namespace DalveTix
             this.pictureBox__close.BackColor = System.Drawing.Color.White;
             this.pictureBox__close.Name = "pictureBox__close";
             this.pictureBox__close.TabStop = false;
-            this.pictureBox__close.Click += new System.EventHandler(this.pictureBox_close_Click);
+            this.pictureBox__close.Click += new System.EventHandler(this.pictureBox__close_Click);
             // 
             // label_close
             // 
@@ -978,7 +978,7 @@ namespace DalveTix
             this.pictureBox_close.Image = global::DalveTix.Properties.Resources.ic_close_normal;
             this.pictureBox_close.Name = "pictureBox_close";
             this.pictureBox_close.TabStop = false;
-            this.pictureBox_close.Click += new System.EventHandler(this.pictureBox_close_Click_1);
+            this.pictureBox_close.Click += new System.EventHandler(this.pictureBox_close_Click);
             this.pictureBox_close.MouseEnter += new System.EventHandler(this.pictureBox_close_MouseEnter);
             this.pictureBox_close.MouseLeave += new System.EventHandler(this.pictureBox_close_MouseLeave);
             // 
