@@ -193,8 +193,7 @@ namespace DalveTix
             // the UI thread. The caller returns before any label has changed.
             if (this.InvokeRequired)
             {
-                UpdateByContextDelegate updateByContextDelegate = new UpdateByContextDelegate(UpdateByContext);
-                this.BeginInvoke(updateByContextDelegate, context);
+                this.BeginInvoke(new UpdateByContextDelegate(UpdateByContext), context);
             }
             else
             {
@@ -347,8 +346,7 @@ namespace DalveTix
         {
             if (this.InvokeRequired)
             {
-                ShowToFrontDelegate showToFrontDelegate = new ShowToFrontDelegate(ShowToFront);
-                this.BeginInvoke(showToFrontDelegate);
+                this.BeginInvoke(new ShowToFrontDelegate(ShowToFront));
             }
             else
             {
@@ -389,12 +387,11 @@ namespace DalveTix
 
             if (form_deleteDevice == null)
             {
-                Form form_deleteDevice2 = new Form_DeleteDevice(this) { Owner = this };
-                ShowDialogHelper.ShowDialog(form_deleteDevice2, true);
+                ShowDialogHelper.ShowDialog(new Form_DeleteDevice(this) { Owner = this }, true);
             }
             else
             {
-                ((Form_DeleteDevice)form_deleteDevice).Owner = this;
+                form_deleteDevice.Owner = this;
                 ShowDialogHelper.ShowDialog(form_deleteDevice, true);
             }
         }
